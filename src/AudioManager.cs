@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class AudioManager : MonoBehaviour
+{
+    public AudioSource[] sources;
+    public void StopBadNoise()
+    {
+        for (int i = 0; i <= sources.Length; i++)
+        {
+            if (i != sources.Length && sources[i].isPlaying)
+            {
+                sources[i].Stop();
+            }
+        }
+    }
+}
