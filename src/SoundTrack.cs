@@ -13,7 +13,7 @@ public class SoundTrack : MonoBehaviour
         }
         else
         {
-            Destroy(this);
+            Destroy(gameObject);
         }
     }
 
