@@ -46,6 +46,11 @@ public class ObjectBehaviour : MonoBehaviour
        
         if (collision.tag == "Player")
         {
+            particleVibrationGameObject = Instantiate(particleVibrationPrefab, transform);
+            if (badVibrations)
+            {
+                vignetteBehaviour.VignetteClosing();
+            }
         }
     }
     /// <summary>
@@ -77,6 +82,8 @@ public class ObjectBehaviour : MonoBehaviour
     {
         if (collision.tag == "Player")
         {
+            Destroy(particleVibrationGameObject);
+            vignetteBehaviour.VignetteOpening();
         }
     }
 
