@@ -16,7 +16,7 @@ public class Mouse : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             //Verefica se foi clicado
-            RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero, 100f);
+            RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero, 100f);
             //Verifica Se tem um collider
             if (hit.collider != null)
             {
@@ -36,8 +36,7 @@ public class Mouse : MonoBehaviour
                 {
 
                     print("object");
-                    ObjectBehaviour ob = hit.collider.GetComponent<ObjectBehaviour>();
-                    ob.StopAllAnimators();
+                    hit.collider.GetComponent<ObjectBehaviour>().StopAllAnimators();
                 }
             }
 
