@@ -21,11 +21,10 @@ public class GameManager : MonoBehaviour
     public AudioManager audioManager;
     private int sceneIndex;
     public float timeToNext;
-    private WaitForSeconds TheTime;
+    private WaitForSeconds waitForNext;
     private void Awake()
     {
-        int sceneIndex = SceneManager.GetActiveScene().buildIndex;
-        TheTime =new WaitForSeconds(timeToNext);
+        waitForNext =new WaitForSeconds(timeToNext);
 
     }
 
@@ -47,7 +46,7 @@ public class GameManager : MonoBehaviour
     }
     IEnumerator ElapseSceneRoutine()
     {
-        yield return TheTime;
+        yield return waitForNext;
 
         isOver = true;
 
@@ -79,11 +78,9 @@ public class GameManager : MonoBehaviour
 
     public void StopAllAnimators()
     {
-        Animator currentAnim;
-        foreach (var anim in animatorObjects)
+        foreach (Animator anim in animatorObjects)
         {
-            currentAnim = (Animator)anim;
-            currentAnim.SetBool("stopAnimation", true);
+            anim.SetBool("stopAnimation", true);
         }
 
         audioManager.StopBadNoise();
