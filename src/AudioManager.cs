@@ -5,9 +5,9 @@ public class AudioManager : MonoBehaviour
     public AudioSource[] sources;
     public void StopBadNoise()
     {
-        for (int i = 0; i <= sources.Length; i++)
+        for (int i = 0; i < sources.Length; i++)
         {
-            if (i != sources.Length && sources[i].isPlaying)
+            if (sources[i].isPlaying)
             {
                 sources[i].Stop();
             }
