@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Classe de ObjectMIdea - Ações do Objeto
+/// Classe de ObjectBehaviour - Ações do Objeto
 /// </summary>
 public class ObjectBehaviour : MonoBehaviour
 {
